@@ -41,7 +41,7 @@ public class AdsScript : MonoBehaviour
     {
         // Both delays run on scaled time, so they fire only because timeScale is reset to 1
         // further down in this Awake. At 2 s an AdMob interstitial is tried, and at 4 s MyLoading
-        // copies the settings and opens the main menu.
+        // opens the main menu.
         Invoke("CallLoadingBanner", 2f);
         Invoke("MyLoading", 4f);
 
@@ -56,6 +56,10 @@ public class AdsScript : MonoBehaviour
 
         Banner = Banner_Ad;
         Banner2 = Banner_Ad2;
+
+        Level_Complete_Ads_Hierarchy = Level_Complete_Ads_Hierarchy1;
+        Level_Fail_Ads_Hierarchy = Level_Fail_Ads_Hierarchy1;
+        isAdmob = admobOn;
 
 
         // A previous scene may have left the game paused at 0, which would stop the Invoke timers
@@ -79,8 +83,6 @@ public class AdsScript : MonoBehaviour
             HZVideoAd.Fetch();
             HZInterstitialAd.Fetch();
             HZVideoAd.Fetch();
-            // isAdmob is only copied from admobOn in MyLoading, four seconds later. On the first
-            // launch it is still false here, so this banner and the 2 s interstitial are skipped.
             ShowCenterBanner();
 
 
@@ -219,8 +221,7 @@ public class AdsScript : MonoBehaviour
 
     public void AdmobInter()
     {
-        // Loads the next interstitial before showing the ready one. Shows nothing until isAdmob
-        // has been set in MyLoading.
+        // Loads the next interstitial before showing the ready one.
         if ((IsAdRemoved == false) && Admob.Instance().isInterstitialReady() && isAdmob == true)
         {
             Admob.Instance().loadInterstitial();
@@ -275,7 +276,7 @@ public class AdsScript : MonoBehaviour
     /// The hierarchy value picks the network order. 1 is Heyzap video, Heyzap interstitial, AdMob,
     /// then Unity Ads. 2 is Unity Ads, then AdMob. 3 is Unity Ads, Chartboost, then AdMob. 4 is
     /// Chartboost, Unity Ads, Heyzap interstitial, Heyzap video, then AdMob. Any other value,
-    /// including the 0 it holds before MyLoading runs, shows nothing. The value matches one block
+    /// including the 0 it holds before an AdsScript has woken, shows nothing. The value matches one block
     /// only, so at most one ad is shown per call.
     /// </summary>
     public static void ShowAdOnLevelCompleteOrPause()
@@ -365,8 +366,8 @@ public class AdsScript : MonoBehaviour
                 }
                 else if (HZInterstitialAd.IsAvailable())
                 {
-                    HZInterstitialAd.fetch();
-                    HZInterstitialAd.show();
+                    HZInterstitialAd.Fetch();
+                    HZInterstitialAd.Show();
                 }
                 else if (HZVideoAd.IsAvailable())
                 {
@@ -468,8 +469,8 @@ public class AdsScript : MonoBehaviour
                 }
                 else if (HZInterstitialAd.IsAvailable())
                 {
-                    HZInterstitialAd.fetch();
-                    HZInterstitialAd.show();
+                    HZInterstitialAd.Fetch();
+                    HZInterstitialAd.Show();
                 }
                 else if (HZVideoAd.IsAvailable())
                 {
@@ -639,13 +640,6 @@ public class AdsScript : MonoBehaviour
     }
     void MyLoading()
     {
-        // The static settings are filled here rather than in Awake. Hierarchies and isAdmob keep
-        // their previous values for the first four seconds, which is 0 and false on the first
-        // launch.
-        Level_Complete_Ads_Hierarchy = Level_Complete_Ads_Hierarchy1;
-        Level_Fail_Ads_Hierarchy = Level_Fail_Ads_Hierarchy1;
-        isAdmob = admobOn;
-
         print(Application.loadedLevelName);
         // Takes down the centre banner shown in Awake before the scene changes.
         RemoveCenterBanner();
