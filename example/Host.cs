@@ -15,15 +15,15 @@ public static class Host
         while (!Engine.Quit && (line = Console.ReadLine()) != null) Run(line);
     }
 
-    /// <summary>Registers the four scenes and loads build index 0.</summary>
-    public static void Start()
+    /// <summary>Registers the four scenes and loads one, build index 0 at start-up.</summary>
+    public static void Start(int scene = 0)
     {
         Engine.BuildList.Clear();
         Engine.BuildList.Add(("Splash", Scenes.Splash));
         Engine.BuildList.Add(("MainMenu", Scenes.MainMenu));
         Engine.BuildList.Add(("scene1", Scenes.Scene1));
         Engine.BuildList.Add(("Loading", Scenes.Loading));
-        Engine.Load(0);
+        Engine.Load(scene);
     }
 
     /// <summary>Runs one command line; a mistake prints an error line.</summary>
