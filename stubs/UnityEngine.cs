@@ -355,8 +355,7 @@ namespace UnityEngine
     public sealed class AudioSource : Component
     {
         public AudioClip clip;
-        public bool isPlaying;
-        public void Play() => isPlaying = true;
+        public void Play() { }
     }
 
     public static class AudioListener
