@@ -91,9 +91,10 @@ public static class Host
         if (dot < 0) throw new Exception("unknown command " + word);
         var type = typeof(GamePlay).Assembly.GetTypes().FirstOrDefault(t => t.Name == word[..dot] && t.IsSubclassOf(typeof(MonoBehaviour)))
             ?? throw new Exception("no script " + word[..dot]);
-        var field = type.GetField(word[(dot + 1)..]);
-        var method = type.GetMethod(word[(dot + 1)..]);
-        if (field == null && method == null) throw new Exception(type.Name + " has no public " + word[(dot + 1)..]);
+        string name = word[(dot + 1)..];
+        var field = type.GetField(name);
+        var method = type.GetMethod(name);
+        if (field == null && method == null) throw new Exception(type.Name + " has no public " + name);
         if (field == typeof(AdsScript).GetField(nameof(AdsScript.IsAdRemoved))) throw new Exception("Remove Ads is owned only through the store");
         object target = (field?.IsStatic ?? method.IsStatic) ? null
             : Engine.Find(type) ?? throw new Exception("no " + type.Name + " in scene " + Engine.SceneName);
