@@ -502,8 +502,8 @@ public class AdsScript : MonoBehaviour
     {
         if (IsAdRemoved == false)
         {
-            Admob.Instance().removeBanner("BottomLeftBanner");
-            Admob.Instance().removeBanner("BottomRightBanner");
+            Admob.Instance().removeNativeBanner("NativeBottomLeft");
+            Admob.Instance().removeNativeBanner("NativeBottomRight");
         }
     }
 

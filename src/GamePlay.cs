@@ -312,6 +312,7 @@ public class GamePlay : MonoBehaviour
         transform.GetComponent<Rigidbody>().isKinematic = true;
         transform.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezePositionX | RigidbodyConstraints.FreezePositionY | RigidbodyConstraints.FreezePositionZ | RigidbodyConstraints.FreezeRotationX | RigidbodyConstraints.FreezeRotationY | RigidbodyConstraints.FreezeRotationZ;
         this.GetComponent<Animator>().SetBool("Open", false);
+        StopCoroutine("TimerCo");
 
         if (LevelCheck == 5)
         {
@@ -328,7 +329,6 @@ public class GamePlay : MonoBehaviour
         LevelCompletePanel.SetActive(true);
         Arrow.SetActive(false);
         
-        StopCoroutine("TimerCo");
         if (PlayerPrefs.GetInt("Level") == 19)
         {
             NextBtn.SetActive(false);

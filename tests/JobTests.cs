@@ -194,8 +194,8 @@ public class JobTests : GameTest
     {
         PlayerPrefs.SetInt("MissionCheck", 4);
         PlayLevel(4);
-        Run("GamePlay.Drop true", "wait 0.05", "enter DropPoint", "wait 3");
-        Assert.True(On("LevelCompletePanel") && !On("Arrow") && On("NextButton"));
+        Run("GamePlay.Drop true", "wait 79.5", "enter DropPoint", "wait 3");
+        Assert.True(On("LevelCompletePanel") && !On("Arrow") && On("NextButton") && !On("GameOverPanel"));
         Assert.Equal(5, PlayerPrefs.GetInt("MissionCheck"));
         string time = Get<Text>("TimerText").text;
         Run("wait 1");
@@ -290,10 +290,11 @@ public class JobTests : GameTest
         AdsScript.isAdmob = true;
         Host.Start(1);
         Run("AdsScript.ShowBothBottomNativeAds", "AdsScript.ShowBothNativeSmallAds");
-        Assert.Subset(AdNetworks.Banners.Keys.ToHashSet(), new[] { "NativeBottomLeft", "NativeBottomRight", "NativeTopLeft", "NativeTopRight" }.ToHashSet());
-        Run("AdsScript.RemoveBothNativeSmallAds");
+        Assert.Superset(new[] { "NativeBottomLeft", "NativeBottomRight", "NativeTopLeft", "NativeTopRight" }.ToHashSet(), AdNetworks.Banners.Keys.ToHashSet());
+        Run("AdsScript.RemoveBothNativeSmallAds", "AdsScript.RemoveBothBottomNativeAds");
         Assert.DoesNotContain("NativeTopLeft", AdNetworks.Banners.Keys);
-        Run("AdsScript.RemoveAllAds");
+        Assert.DoesNotContain("NativeBottomRight", AdNetworks.Banners.Keys);
+        Run("AdsScript.ShowBothBottomNativeAds", "AdsScript.RemoveAllAds");
         Assert.DoesNotContain("NativeBottomLeft", AdNetworks.Banners.Keys);
     }
 }
