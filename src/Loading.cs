@@ -18,14 +18,7 @@ public class Loading : MonoBehaviour
     }
     IEnumerator Loadding1()
     {
-        bool active1 = true;
-        while (active1==true)
-        {
-            yield return new WaitForSeconds(7f);
-            SceneManager.LoadScene("MainMenu");
-            active1=false;
-        }
-
-
+        yield return new WaitForSeconds(7f);
+        SceneManager.LoadScene("MainMenu");
     }
 }
