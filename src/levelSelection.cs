@@ -135,11 +135,11 @@ public class levelSelection : MonoBehaviour
         PlayerPrefs.SetInt("SoundCheck", 0);
     }
 
-    public void setlevel(int a)
+    public void setlevel(int level)
     {
         AdsScript.RemoveBottomRightBanner();  
 
-        PlayerPrefs.SetInt("Level", a);
+        PlayerPrefs.SetInt("Level", level);
         StartCoroutine(Loadding());
     }
 
