@@ -36,6 +36,6 @@ public abstract class GameTest
     protected static GameObject Obj(string name) => Engine.Objects.First(g => g.name == name);
     protected static bool On(string name) => Obj(name).activeInHierarchy;
     protected static T Get<T>(string name) => Obj(name).GetComponent<T>();
-    protected static T Script<T>() => (T)(object)Engine.Find(typeof(T));
+    protected static T Script<T>() where T : Component => (T)Engine.Find(typeof(T));
     protected static List<string> Shown => AdNetworks.Shown;
 }
